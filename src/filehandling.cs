@@ -208,7 +208,7 @@ namespace WindowsFormsApplication1
 
         public void delete_user_ini_inifile()
         {
-            app_data_path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Sonaris\\HartPC\\dBi PC.xml";
+            app_data_path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Sonaris\\HartLite\\dBilite.xml";
             if (File.Exists(app_data_path))
             {
                 File.Delete(app_data_path);
