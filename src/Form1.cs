@@ -33,7 +33,15 @@ namespace WindowsFormsApplication1
 
             communications.set_com_port(Globals.port_name);
             communications.Device_polling_address = Globals.Device_polling_address;
-            // Copies, since long framing ORs 0x80 into Device_type[0] in place.
+            address_the_device_in_globals();
+        }
+
+        /// <summary>
+        /// Long frames go to the device that Globals hold. Copies, since long framing ORs 0x80 into
+        /// Device_type[0] in place.
+        /// </summary>
+        private void address_the_device_in_globals()
+        {
             communications.Device_type = (byte[])Globals.Device_type.Clone();
             communications.Device_id = (byte[])Globals.Device_id.Clone();
         }
@@ -108,8 +116,7 @@ namespace WindowsFormsApplication1
             Array.Copy(reply.Device_type, Globals.Device_type, 2);
             Array.Copy(reply.Device_id, Globals.Device_id, 3);
             Array.Copy(reply.Manufacters_ID, Globals.Manufacters_ID, 2);
-            communications.Device_type = (byte[])reply.Device_type.Clone();
-            communications.Device_id = (byte[])reply.Device_id.Clone();
+            address_the_device_in_globals();
             show_status(string.Format(language_text.get_string_from_control_name("T_identify"),
                 reply.Device_type[0], reply.Device_type[1], reply.Device_id_lng, reply.protocol_revision,
                 reply.device_revision, reply.software_revision, reply.hardware_revision));

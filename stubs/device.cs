@@ -92,10 +92,7 @@ class Device
             int address_length = b == 0x82 ? 5 : 1;
             if (!read(input, frame, address_length + 2) || !read(input, frame, frame[frame.Count - 1] + 1))
                 return;
-            byte check = 0;
-            for (int i = 0; i < frame.Count - 1; i++)
-                check ^= frame[i];
-            if (check != frame[frame.Count - 1] || !addressed_to_me(frame))
+            if (check_byte(frame, 0, frame.Count - 1) != frame[frame.Count - 1] || !addressed_to_me(frame))
                 continue;
             byte[] reply = answer(frame, address_length);
             if (reply == null)
@@ -175,11 +172,17 @@ class Device
         reply.Add(first_status);
         reply.Add(0);
         reply.AddRange(payload);
-        byte check = 0;
-        for (int i = 5; i < reply.Count; i++)
-            check ^= reply[i];
-        reply.Add(check);
+        reply.Add(check_byte(reply, 5, reply.Count));
         return reply.ToArray();
+    }
+
+    /// <summary>XOR of bytes[from] up to, not including, bytes[to].</summary>
+    static byte check_byte(List<byte> bytes, int from, int to)
+    {
+        byte check = 0;
+        for (int i = from; i < to; i++)
+            check ^= bytes[i];
+        return check;
     }
 
     static void add_float(List<byte> payload, float value)
