@@ -371,11 +371,11 @@ namespace WindowsFormsApplication1
 
                     break;
                 case 8:      //testing check byte
-                    // On success the mode stays at 8 and does not reset. The next byte is then
-                    // compared as a check byte until a mismatch returns the decoder to state 0.
+                    // On success or a mismatch the decoder returns to state 0 for the next frame.
                     if (check_byte == data)
                     {
                         got_packet = true;
+                        hart_decode_mode = 0;
                     }
                     else
                         hart_decode_mode = 0;

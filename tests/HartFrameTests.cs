@@ -44,6 +44,21 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
+        public void A_reply_after_one_whose_check_byte_is_FF_is_decoded_as_its_own()
+        {
+            Communications communications = new Communications();
+            byte[] first = frame(0, 0x06, 0x80, 0x01, 0x03, 0x00, 0x00, 0x7B);
+            Assert.Equal(0xFF, first[first.Length - 1]);
+            byte[] second = frame(0, 0x06, 0x80, 0x02, 0x03, 0x00, 0x00, 0x42);
+            bool[] packets = feed(communications, first.Concat(second).ToArray());
+
+            Assert.Equal(new[] { first.Length - 1, packets.Length - 1 }, Enumerable.Range(0, packets.Length).Where(i => packets[i]));
+            Assert.Equal(2, communications.hart_command);
+            Assert.Equal(3, communications.no_of_bytes);
+            Assert.Equal(new byte[] { 0x00, 0x00, 0x42 }, communications.Hart_rx_data.Take(3));
+        }
+
+        [Fact]
         public void A_wrong_check_byte_or_a_master_frame_gives_no_packet()
         {
             Assert.DoesNotContain(true, feed(new Communications(), frame(0x01, 0x06, 0x80, 0x01, 0x02, 0x00, 0x00)));
