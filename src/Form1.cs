@@ -30,7 +30,16 @@ namespace WindowsFormsApplication1
             parameters.Columns.Add("Description", typeof(string));
             dataGridView1.DataSource = parameters;
             show_in_language();
+            hand_the_settings_to_communications();
+        }
 
+        /// <summary>
+        /// The loaded port, poll address and device address go to the exchanges. The port closes
+        /// first, as its name can't change while it is open; the next exchange opens it again.
+        /// </summary>
+        private void hand_the_settings_to_communications()
+        {
+            communications.comPort.Close();
             communications.set_com_port(Globals.port_name);
             communications.Device_polling_address = Globals.Device_polling_address;
             address_the_device_in_globals();
@@ -76,6 +85,7 @@ namespace WindowsFormsApplication1
             settings.delete_user_ini_inifile();
             settings.load_data_settings(true);
             show_in_language();
+            hand_the_settings_to_communications();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)

@@ -8,9 +8,14 @@ namespace WindowsFormsApplication1.Tests
 {
     public class SettingsTests
     {
-        static ToolStripMenuItem menu_item(Form1 form, string menu, string item)
+        internal static ToolStripMenuItem menu_item(Form1 form, string menu, string item)
         {
             return (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items[menu]).DropDownItems[item];
+        }
+
+        internal static string status_line(Form1 form)
+        {
+            return ((StatusStrip)form.Controls["statusStrip1"]).Items["toolStripStatusLabel1"].Text;
         }
 
         [Fact]
@@ -42,7 +47,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Default_settings_removes_the_users_file_and_reads_the_install_copy()
+        public void Default_settings_removes_the_users_file_and_hands_on_the_install_copy()
         {
             using (ProgramFolders folders = new ProgramFolders(true))
             using (Form1 form = new Form1())
@@ -60,6 +65,9 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal("Com1", Globals.port_name);
                 Assert.Equal("English", Globals.language);
                 Assert.Equal("Default settings", menu_item(form, "fileToolStripMenuItem", "defaultSettingsToolStripMenuItem").Text);
+
+                menu_item(form, "deviceToolStripMenuItem", "identifyToolStripMenuItem").PerformClick();
+                Assert.Equal("The port Com1 could not be opened.", status_line(form));
             }
         }
 
