@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Stand-in for the device and its modem line (not the program's code). Builds the line shim
-# (line_shim.c) and the device (device.cs), joins the program's port and the device with a socat
-# pseudo-terminal pair, runs the command it is given with the shim preloaded and MONO_IOMAP=all,
-# then stops what it started.
+# (line_shim.c), the device (device.cs) and the serial event launcher (serial_events.cs), joins
+# the program's port and the device with a socat pseudo-terminal pair, runs the command it is
+# given with the shim preloaded and MONO_IOMAP=all, then stops what it started.
 #
 # Usage: stubs/with_device.sh COMMAND [ARGS...]
 # The program's end of the line is the settings' port name (HART_PORT, "Com1" by default) in the
@@ -15,8 +15,12 @@ mkdir -p "$build" "$exe_dir"
 
 gcc -shared -fPIC -o "$build/line_shim.so" "$stubs/line_shim.c" -ldl
 mcs -nologo -out:"$build/device.exe" "$stubs/device.cs"
+# Beside the exe, as Mono's Application.StartupPath follows the launcher.
+mcs -nologo -r:System.Windows.Forms.dll -out:"$exe_dir/serial_events.exe" "$stubs/serial_events.cs"
 
 port="$exe_dir/${HART_PORT:-Com1}"
+# The absolute path of the program's end of the line, for the tests' settings.
+export DEVICE_LINE="$port"
 device_end="$build/device_line"
 rm -f "$port" "$device_end"
 socat pty,link="$port",raw,echo=0 pty,link="$device_end",raw,echo=0 &
