@@ -7,15 +7,10 @@ namespace WindowsFormsApplication1.Tests
 {
     /// <summary>
     /// The Device menu through a shown Form1, on the device that stubs/with_device.sh starts at
-    /// DEVICE_LINE, with its defaults, and with the stand-in for the serial event thread running.
+    /// DEVICE_LINE, with its defaults.
     /// </summary>
     public class DeviceTests
     {
-        static DeviceTests()
-        {
-            serial_events.start();
-        }
-
         /// <summary>
         /// Saves settings on the device's line with the identity given, shows Form1, blanks the list's
         /// Value column and clicks the item.

@@ -14,9 +14,15 @@ namespace WindowsFormsApplication1.Tests
     /// Runs a test as the program runs: the exe's folder as working directory, an empty settings
     /// folder of its own, a new DataSet for the language class, and, with install_files, the
     /// program's data files beside the test host, which is where Application.StartupPath points.
+    /// The stand-in for the serial event thread runs from the first use on.
     /// </summary>
     sealed class ProgramFolders : IDisposable
     {
+        static ProgramFolders()
+        {
+            serial_events.start();
+        }
+
         public readonly string settings_folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly List<string> copied = new List<string>();
 

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -52,12 +53,15 @@ namespace WindowsFormsApplication1.Tests
             using (ProgramFolders folders = new ProgramFolders(true))
             using (Form1 form = new Form1())
             {
-                Globals.port_name = "Com7";
+                string device_line = Environment.GetEnvironmentVariable("DEVICE_LINE");
+                Globals.port_name = device_line;
                 Globals.language = "German";
                 new load_save_settings_and_parameters().save_data_settings();
                 form.Show();
-                Assert.Equal("Com7", Globals.port_name);
+                Assert.Equal(device_line, Globals.port_name);
                 Assert.Equal("Standardeinstellungen", menu_item(form, "fileToolStripMenuItem", "defaultSettingsToolStripMenuItem").Text);
+                // An exchange leaves the user's port open.
+                menu_item(form, "deviceToolStripMenuItem", "identifyToolStripMenuItem").PerformClick();
 
                 menu_item(form, "fileToolStripMenuItem", "defaultSettingsToolStripMenuItem").PerformClick();
 
