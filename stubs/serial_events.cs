@@ -34,7 +34,7 @@ static class serial_events
         {
             while (true)
             {
-                foreach (SerialPort port in open_ports())
+                foreach (SerialPort port in ports_of_the_open_forms())
                 {
                     try
                     {
@@ -51,7 +51,7 @@ static class serial_events
         }) { IsBackground = true }.Start();
     }
 
-    static List<SerialPort> open_ports()
+    static List<SerialPort> ports_of_the_open_forms()
     {
         List<SerialPort> ports = new List<SerialPort>();
         try
