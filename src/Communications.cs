@@ -375,10 +375,8 @@ namespace WindowsFormsApplication1
                     if (check_byte == data)
                     {
                         got_packet = true;
-                        hart_decode_mode = 0;
                     }
-                    else
-                        hart_decode_mode = 0;
+                    hart_decode_mode = 0;
 
                     break;
                 default:

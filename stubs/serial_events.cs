@@ -65,8 +65,8 @@ static class serial_events
                         ports.Add((SerialPort)value);
                     else if (value != null && value.GetType().Assembly == form.GetType().Assembly)
                         foreach (FieldInfo inner in value.GetType().GetFields(fields))
-                            if (inner.GetValue(value) is SerialPort)
-                                ports.Add((SerialPort)inner.GetValue(value));
+                            if (inner.GetValue(value) is SerialPort port)
+                                ports.Add(port);
                 }
             }
         }
