@@ -225,11 +225,12 @@ namespace WindowsFormsApplication1
 
             if (!port_timeout)
             {
-                // Drains stale input so leftover bytes cannot be decoded as the reply to this
-                // command.
+                // Drains stale input and restarts the decoder so leftover bytes, or a reply cut off
+                // mid-frame, cannot be decoded as the reply to this command.
                 while (comPort.BytesToRead > 0)
                     comPort.ReadByte();
 
+                hart_decode_mode = 0;
                 rx_timeout = false;
                 got_hart_data = false;
 

@@ -78,7 +78,7 @@ namespace WindowsFormsApplication1
                 "P108","P580", "P581", "P582", "P583", "P584", "P585", "P586", "P600", "P601", 
                 "P602", "P603", "P604", "P605", "P606", "P607","P697", "P610", "P611", "P612", "P613", "P613",
                 "P614", "P615","P616", "P617", "P618", "P619", "P620", "P621", "P622", "P623", "P624", "P625",
-                 "P626", "P627", "P628", "P628", "P630", "P631", "P632", "P633", "P634", "P635", "P636", "P637",
+                 "P626", "P627", "P628", "P629", "P630", "P631", "P632", "P633", "P634", "P635", "P636", "P637",
                  "P638", "P639", "P640", "P641", "P645", "P696", "P697", "P808", "P809", 
                 "P834", "P835", "P838", "P839", "P840", "P851", "P852", "P854",
                 "P860", "P870", "P871", "P881", "P884", "P905", "P906",
@@ -260,6 +260,9 @@ namespace WindowsFormsApplication1
                     {"P950","LOE save mode" }   ,
                     {"P930","Default unit" } ,
                     {"P933","Date time format" }  ,
+                    {"P951","Alarm low point" }  ,
+                    {"P952","Alarm high point" }  ,
+                    {"P953","Alarm mode" }  ,
                     {"P999","Checksum" }   
                      
                 } ;
@@ -356,7 +359,7 @@ namespace WindowsFormsApplication1
                     {"601","RD_WR" ,"U_MU",  "0" , "100E3", "0" , "0" , "0" , "0"},
                     {"602","RD_WR" ,"U_MU",  "0" , "100E3" , "0" , "0" , "0" , "0"},
                     {"603","RD_WR" ,"U_MU",  "0" , "100E3", "0" , "0" , "0" , "0"},
-                    {"606","RD_WR" ,"U_DC2",  "-1E38" , "3.4E38", "1" , "0" , "0" , "0"},
+                    {"606","RD_WR" ,"U_NO",  "-1E38" , "3.4E38", "1" , "0" , "0" , "0"},
 
                     
                     {"610","RD_WR" ,"U_MU",  "0" , "10E6",  "0" , "0" , "0" , "0"},
@@ -464,7 +467,8 @@ namespace WindowsFormsApplication1
             "U_VEL",
             "U_FLO_OR_AREA",
             "U_MU_M",
-            "U_M_DEG_C"
+            "U_M_DEG_C",
+            "U_MV"
         } ;
           /// <summary>
           /// This is the display text for the unit code at the same index in

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WindowsFormsApplication1
@@ -95,16 +96,16 @@ namespace WindowsFormsApplication1
         public void update_menus_by_language(MenuStrip menus)
         {
             string label_text;
-            // Only top-level items and their direct drop-down items are translated, and both loops
-            // cast every item to ToolStripMenuItem.
-            foreach (ToolStripMenuItem tt in menus.Items)
+            // Only top-level menu items and their direct drop-down items are translated; other
+            // items, such as separators, are passed over at the top level.
+            foreach (ToolStripMenuItem tt in menus.Items.OfType<ToolStripMenuItem>())
             {
                  if (tt.Name != null)
                 {
                     label_text="";
                     if (tt.HasDropDownItems)
                     {
-                        foreach (ToolStripMenuItem th in tt.DropDownItems)
+                        foreach (ToolStripItem th in tt.DropDownItems)
                         {
                             label_text = get_control_laguage_string_from_control_name(th.Name);
                             // An empty lookup leaves the existing text in place, so untranslated
@@ -122,9 +123,8 @@ namespace WindowsFormsApplication1
         {
             string label_text = "";
             label_text = get_control_laguage_string_from_control_name(this_form.Name);
-            // Unlike controls and menus, the caption is assigned even when the lookup is empty,
-            // which blanks the form title if no tag matches.
-            this_form.Text=label_text;
+            // As for controls and menus, an empty lookup leaves the caption in place.
+            if (label_text != "") this_form.Text=label_text;
            
         }
 

@@ -245,8 +245,9 @@ namespace WindowsFormsApplication1
 				UTF8Encoding encoding = new UTF8Encoding(true);
 
                 // Opening the writer replaces any existing file. If an exception occurs before
-                // Close, the writer is left open and the file may be incomplete.
-                XmlTextWriter writer = new XmlTextWriter(appDataDirectory + appFilename, encoding);
+                // Close, the using block closes the writer, and the file may be incomplete.
+                using (XmlTextWriter writer = new XmlTextWriter(appDataDirectory + appFilename, encoding))
+                {
 				writer.Formatting = Formatting.Indented;
 
 				writer.WriteStartElement("Settings");
@@ -280,6 +281,7 @@ namespace WindowsFormsApplication1
 
 				writer.WriteEndElement();
 				writer.Close();
+                }
 			}
 			catch(Exception e)
 			{
@@ -313,8 +315,8 @@ namespace WindowsFormsApplication1
                 
                 if (File.Exists(app_data_path))
                 {
-                    XmlReader reader = XmlReader.Create(app_data_path);
-
+                    using (XmlReader reader = XmlReader.Create(app_data_path))
+                    {
                     //Read the file to the end
                     while (reader.Read())
                     {
@@ -414,9 +416,9 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    // Close runs only on success, so an exception leaves the reader and the file
-                    // open.
+                    // The using block closes the reader and the file on an exception too.
                     reader.Close();
+                    }
 
                 }
                 else  retval = "File not found";
@@ -472,8 +474,8 @@ namespace WindowsFormsApplication1
             {
                 string element = "";
                 element = "ff";
-                XmlReader reader = XmlReader.Create(File_name);
-
+                using (XmlReader reader = XmlReader.Create(File_name))
+                {
                 while (reader.Read())
                 {
                     switch (reader.NodeType)
@@ -577,10 +579,7 @@ namespace WindowsFormsApplication1
                                                 row3_count++;
                                                 break;
                                             case "Value":
-                                                // The Integers value is written into the index
-                                                // column, overwriting the index just read, and the
-                                                // value column stays null.
-                                                table3.Rows[row3_count]["index"] = int.Parse(reader.Value, NumberStyles.Number, CultureInfo.InvariantCulture);
+                                                table3.Rows[row3_count]["value"] = int.Parse(reader.Value, NumberStyles.Number, CultureInfo.InvariantCulture);
                                                 break;
 
                                         }
@@ -600,6 +599,7 @@ namespace WindowsFormsApplication1
                 // Added state.
                 table1.AcceptChanges();
                 reader.Close();
+                }
                 return_bool = true;
             }
             catch (Exception ex)
@@ -621,9 +621,11 @@ namespace WindowsFormsApplication1
             try{ 
             if (File.Exists(File_name))
             {
-                XmlReader reader = XmlReader.Create(File_name);
+                using (XmlReader reader = XmlReader.Create(File_name))
+                {
                 // The table is added before reading, so a second call throws
-                // DuplicateNameException, which is caught and shown.
+                // DuplicateNameException, which is caught and shown; the using block closes the
+                // reader.
                 DataTable table1 = local_ds.Tables.Add("language");
                 DataColumn column = table1.Columns.Add("offset", typeof(Int32));
                 column = table1.Columns.Add("tag", typeof(string));
@@ -685,6 +687,7 @@ namespace WindowsFormsApplication1
                 // AcceptChanges marks every loaded row as unchanged, so none of them count as
                 // pending edits.
                 table1.AcceptChanges();
+                }
               }
             }
             catch (Exception ex)

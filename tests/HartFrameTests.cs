@@ -7,14 +7,14 @@ namespace WindowsFormsApplication1.Tests
     public class HartFrameTests
     {
         /// <summary>Five preambles, the bytes from the delimiter on, and their XOR check byte XORed with check_byte_error.</summary>
-        static byte[] frame(byte check_byte_error, params byte[] from_delimiter)
+        internal static byte[] frame(byte check_byte_error, params byte[] from_delimiter)
         {
             byte check = from_delimiter.Aggregate((byte)0, (sum, b) => (byte)(sum ^ b));
             return new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF }.Concat(from_delimiter)
                 .Concat(new[] { (byte)(check ^ check_byte_error) }).ToArray();
         }
 
-        static bool[] feed(Communications communications, byte[] bytes)
+        internal static bool[] feed(Communications communications, byte[] bytes)
         {
             return bytes.Select(b => communications.decode_hart2(b)).ToArray();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -64,6 +65,17 @@ namespace WindowsFormsApplication1.Tests
             communications.set_device_id("5660851");
             Assert.False(communications.create_string_from_command(123, new byte[] { 0, 0, 20, 20 }, 4, "Long"));
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x82, 0xA6, 0xA5, 0x56, 0x60, 0xB3, 0x7B, 0x04, 0x00, 0x00, 0x14, 0x14, 0x7B }, read(18));
+        }
+
+        [Fact]
+        public void A_reply_cut_off_mid_frame_does_not_take_the_next_reply()
+        {
+            // Two of the seven data bytes came before the reply stopped.
+            HartFrameTests.feed(communications, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x06, 0x80, 0x01, 0x07, 0x00, 0x00 });
+            Assert.False(communications.create_string_from_command(1, new byte[0], 0, "Short"));
+
+            bool[] packets = HartFrameTests.feed(communications, HartFrameTests.frame(0, 0x06, 0x80, 0x01, 0x07, 0x00, 0x00, 0x2D, 0x41, 0x20, 0x00, 0x00));
+            Assert.True(packets.Last());
         }
 
         [Fact]

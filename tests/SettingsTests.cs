@@ -95,6 +95,32 @@ namespace WindowsFormsApplication1.Tests
                 DataRow empty_distance = table.Select("Parameter = 'P105'").Single();
                 Assert.Equal((int)f_offset.f_s_empty_distance_105, empty_distance["offset"]);
                 Assert.Equal("6.0", empty_distance["Default"]);
+
+                // Each unit code, in the file and in the table, has its display text at its index.
+                Assert.Equal(Globals.unit_type_string.Length, Globals.int_to_unit_type_string.Length);
+                var units = table.Rows.Cast<DataRow>().Select(row => (string)row["Units"])
+                    .Concat(Enumerable.Range(0, Globals.A_parameter_info.GetLength(0)).Select(i => Globals.A_parameter_info[i, 2]));
+                Assert.DoesNotContain(-1, units.Select(unit => Array.IndexOf(Globals.int_to_unit_type_string, unit)));
+                Assert.Contains("P629", Globals.parameter_list_logon_1);
+            }
+        }
+
+        [Fact]
+        public void Integers_in_the_parameter_file_keep_their_index_and_value()
+        {
+            using (ProgramFolders folders = new ProgramFolders(false))
+            {
+                string file_folder = Path.Combine(folders.settings_folder, "Hart Lite Default parameters");
+                Directory.CreateDirectory(file_folder);
+                File.WriteAllText(Path.Combine(file_folder, "dBi6 Parameters.xml"),
+                    "<Default_parameters><Integers><Index>3</Index><Value>42</Value></Integers></Default_parameters>");
+                Directory.SetCurrentDirectory(folders.settings_folder);
+                DataSet parameters = new DataSet();
+                Assert.True(new load_save_settings_and_parameters().load_parameter_file(parameters));
+
+                DataRow integer = parameters.Tables["Integers"].Rows.Cast<DataRow>().Single();
+                Assert.Equal(3, integer["index"]);
+                Assert.Equal("42", integer["value"]);
             }
         }
 
@@ -111,6 +137,12 @@ namespace WindowsFormsApplication1.Tests
                 form.Show();
 
                 Assert.Equal(caption, form.Text);
+                Assert.Equal(read_level, menu_item(form, "deviceToolStripMenuItem", "readLevelToolStripMenuItem").Text);
+                // Separators among the menus are passed over.
+                form.MainMenuStrip.Items.Insert(0, new ToolStripSeparator());
+                ((ToolStripMenuItem)form.MainMenuStrip.Items["deviceToolStripMenuItem"]).DropDownItems.Insert(0, new ToolStripSeparator());
+                menu_item(form, "deviceToolStripMenuItem", "readLevelToolStripMenuItem").Text = "";
+                new language().update_menus_by_language(form.MainMenuStrip);
                 Assert.Equal(read_level, menu_item(form, "deviceToolStripMenuItem", "readLevelToolStripMenuItem").Text);
                 Assert.Equal(empty_distance, new language().get_description_from_pnum("p105"));
                 Assert.Equal(empty_distance, language.parameter_dataset.Tables["Parameters"].Select("Parameter = 'P105'").Single()["Description"]);
