@@ -67,22 +67,19 @@ namespace WindowsFormsApplication1
 
       public int Device_profile;   //Byte 20 (0x00): Device profile
 
-        /// <summary>
-        /// Backing fields for parameter_offset and measurement_units.
-        /// </summary>
-        private int i = 0;
-        private int j = 0;
+        private int _parameter_offset = 0;
+        private int _measurement_units = 0;
 
         public int parameter_offset
         {
-            get { return this.i; }
-            set { this.i = value; }
+            get { return _parameter_offset; }
+            set { _parameter_offset = value; }
         }
 
         public int measurement_units
         {
-            get { return this.j; }
-            set { this.j = value; }
+            get { return _measurement_units; }
+            set { _measurement_units = value; }
         }
 
         private byte[] data = new byte[4];
