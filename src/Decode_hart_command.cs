@@ -94,9 +94,8 @@ namespace WindowsFormsApplication1
         {
             no_values = 1; //default
             int var_code, var_type, param_count, status_byte;
-            byte hart_cmd = Hart_command;
 
-            switch (hart_cmd)
+            switch (Hart_command)
             {
                 // Identity reply: needs at least 24 data bytes. Device_id_lng joins bytes 11 to 13
                 // big-endian, for example 0x56 0x60 0xB3 gives 5660851.
@@ -104,11 +103,11 @@ namespace WindowsFormsApplication1
 
                     Device_type[0] = hart_data[3];
                     Device_type[1] = hart_data[4];
-                    tx_no_preambles = (int)hart_data[5];
-                    protocol_revision = (int)hart_data[6];
-                    device_revision = (int)hart_data[7];
+                    tx_no_preambles = hart_data[5];
+                    protocol_revision = hart_data[6];
+                    device_revision = hart_data[7];
                     software_revision = hart_data[8];
-                    hardware_revision = (int)hart_data[9] >> 3;
+                    hardware_revision = hart_data[9] >> 3;
                     Device_id[0] = hart_data[11];
                     Device_id[1] = hart_data[12];
                     Device_id[2] = hart_data[13];
@@ -124,8 +123,7 @@ namespace WindowsFormsApplication1
                 case 1:
                     // Byte 2 is the units code; codes not listed leave measurement_units
                     // unchanged.
-                    hart_cmd = hart_data[2];
-                    switch (hart_cmd)
+                    switch (hart_data[2])
                     {
                         case 0x2D:
                             measurement_units = (int)MeasurementUnits.PressInHg;
@@ -177,7 +175,7 @@ namespace WindowsFormsApplication1
 
                     var_code = hart_data[2];   //primary var
                     var_type = hart_data[3];
-                    parameter_offset = (int)hart_data[4];
+                    parameter_offset = hart_data[4];
                     param_count = hart_data[5];//how many parameters returned
                     no_values = hart_data[5];
                     status_byte = hart_data[6]; //b7,6-extended device status
