@@ -8,7 +8,7 @@ namespace WindowsFormsApplication1
 {
     /// <summary>
     /// Drives one request/reply exchange at a time: builds a framed command, keys RTS for the
-    /// transmit time, then waits on timer1 for a reply decoded byte by byte into hart_rx_data.
+    /// transmit time, then waits on reply_timer for a reply decoded byte by byte into hart_rx_data.
     /// </summary>
     class Communications
     {
@@ -16,7 +16,7 @@ namespace WindowsFormsApplication1
         byte _Device_polling_address;
         private bool _rx_timeout;
         bool _got_hart_data;
-        System.Timers.Timer timer1 = new System.Timers.Timer(800);
+        System.Timers.Timer reply_timer = new System.Timers.Timer(800);
         System.Timers.Timer rts_timer = new System.Timers.Timer(100);
 
         int master = 1;
@@ -48,7 +48,7 @@ namespace WindowsFormsApplication1
             comPort.StopBits = StopBits.One;
             comPort.DataBits = 8;
             comPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(comPort_DataReceived);
-            this.timer1.Elapsed += new ElapsedEventHandler(timer1_tick);
+            this.reply_timer.Elapsed += new ElapsedEventHandler(reply_timer_elapsed);
             this.rts_timer.Elapsed += new ElapsedEventHandler(rts_timer_elapsed);
 
             got_hart_data = false;
@@ -118,12 +118,11 @@ namespace WindowsFormsApplication1
             byte[] rx_buffer = new byte[2];
             while (comPort.BytesToRead > 0)
             {
-                int x = comPort.BytesToRead;
                 comPort.Read(rx_buffer, 0, 1);
                 if (decode_hart2(rx_buffer[0]))
                 {
                     got_hart_data = true;
-                    timer1.Enabled = false;
+                    reply_timer.Enabled = false;
                 }
             }
         }
@@ -138,17 +137,17 @@ namespace WindowsFormsApplication1
             byte[] hart_command_string = new byte[200];
             int ptr = 0;
             byte chksum = 0;
-            int ctr = 0;
+            int first_address_byte = 0;
 
             int max_preamble = 5;
             bool port_timeout = false;
 
-            if (timer1.Enabled)
-                timer1.Enabled = false;
+            if (reply_timer.Enabled)
+                reply_timer.Enabled = false;
 
             // Reply wait is armed only after transmission ends (rts_timer_elapsed), so this
             // interval counts from the end of the sent frame.
-            timer1.Interval = 2000;
+            reply_timer.Interval = 2000;
 
             System.Array.Clear(hart_command_string, 0, 100);
 
@@ -175,11 +174,11 @@ namespace WindowsFormsApplication1
                 if (master == 1)
                 {
                     _Device_type[0] |= 0x80;
-                    ctr = _Device_type[0];
+                    first_address_byte = _Device_type[0];
                 }
                 else
-                    ctr = Device_polling_address & 0x3f;
-                hart_command_string[max_preamble++] = (byte)ctr;
+                    first_address_byte = Device_polling_address & 0x3f;
+                hart_command_string[max_preamble++] = (byte)first_address_byte;
                 hart_command_string[max_preamble++] = _Device_type[1];
                 hart_command_string[max_preamble++] = _Device_id[0];
                 hart_command_string[max_preamble++] = _Device_id[1];
@@ -220,8 +219,6 @@ namespace WindowsFormsApplication1
 
             }
 
-
-            byte[] dummy = new byte[2];
 
             if (!port_timeout)
             {
@@ -265,16 +262,16 @@ namespace WindowsFormsApplication1
             comPort.RtsEnable = false;
             comPort.DtrEnable = true;
             rts_timer.Enabled = false;
-            timer1.Enabled = true;
+            reply_timer.Enabled = true;
         }
 
         /// <summary>
         /// Sets rx_timeout only if no valid frame arrived. Callers poll rx_timeout and
         /// got_hart_data.
         /// </summary>
-        private void timer1_tick(System.Object source, ElapsedEventArgs e)
+        private void reply_timer_elapsed(System.Object source, ElapsedEventArgs e)
         {
-            timer1.Enabled = false;
+            reply_timer.Enabled = false;
 
             if (got_hart_data == false)
                 rx_timeout = true;
