@@ -82,7 +82,7 @@ namespace WindowsFormsApplication1
 
         private void defaultSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            settings.delete_user_ini_inifile();
+            settings.delete_user_ini_file();
             settings.load_data_settings(true);
             show_in_language();
             hand_the_settings_to_communications();

@@ -206,7 +206,7 @@ namespace WindowsFormsApplication1
             set { local_ds = value; }
         }
 
-        public void delete_user_ini_inifile()
+        public void delete_user_ini_file()
         {
             app_data_path = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Sonaris\\HartLite\\dBilite.xml";
             if (File.Exists(app_data_path))
@@ -264,7 +264,7 @@ namespace WindowsFormsApplication1
                 writer.WriteElementString("Manufacterers_ID0", Globals.Manufacters_ID[0].ToString());
                 writer.WriteElementString("Manufacterers_ID1", Globals.Manufacters_ID[1].ToString());
                 writer.WriteElementString("Poll_address", Globals.Device_polling_address.ToString());
-                writer.WriteElementString("Distributor", Globals.distributor.ToString());
+                writer.WriteElementString("Distributor", Globals.distributor);
                 writer.WriteElementString("Date_format", Globals.date_format.ToString());
                 writer.WriteElementString("Language", Globals.language);
                 writer.WriteElementString("Form_icon", Globals.Form_icon_name);
@@ -441,25 +441,25 @@ namespace WindowsFormsApplication1
         {
             if (form1_dataset != null)  local_ds = form1_dataset;
             DataTable table1 = local_ds.Tables.Add("Parameters");
-            DataColumn column = table1.Columns.Add("offset", typeof(Int32));
-            column = table1.Columns.Add("Index", typeof(string));
-            column = table1.Columns.Add("Parameter", typeof(string));
-            column = table1.Columns.Add("Read_Write", typeof(string));
-            column = table1.Columns.Add("Units", typeof(string));
-            column = table1.Columns.Add("Min", typeof(string));
-            column = table1.Columns.Add("Max", typeof(string));
-            column = table1.Columns.Add("Default", typeof(string));
-            column = table1.Columns.Add("Value", typeof(string));
-            column = table1.Columns.Add("Calibration_value", typeof(string));
-            column = table1.Columns.Add("Display_value", typeof(string));
+            table1.Columns.Add("offset", typeof(Int32));
+            table1.Columns.Add("Index", typeof(string));
+            table1.Columns.Add("Parameter", typeof(string));
+            table1.Columns.Add("Read_Write", typeof(string));
+            table1.Columns.Add("Units", typeof(string));
+            table1.Columns.Add("Min", typeof(string));
+            table1.Columns.Add("Max", typeof(string));
+            table1.Columns.Add("Default", typeof(string));
+            table1.Columns.Add("Value", typeof(string));
+            table1.Columns.Add("Calibration_value", typeof(string));
+            table1.Columns.Add("Display_value", typeof(string));
 
             DataTable table2 = local_ds.Tables.Add("Floats");
-            DataColumn column2 = table2.Columns.Add("index", typeof(Int32));
-            column2 = table2.Columns.Add("value", typeof(string));
+            table2.Columns.Add("index", typeof(Int32));
+            table2.Columns.Add("value", typeof(string));
 
             DataTable table3 = local_ds.Tables.Add("Integers");
-            DataColumn column3 = table3.Columns.Add("index", typeof(Int32));
-            column3 = table3.Columns.Add("value", typeof(string));
+            table3.Columns.Add("index", typeof(Int32));
+            table3.Columns.Add("value", typeof(string));
 
             string current_element = "";
             int row1_count = -1;
@@ -627,12 +627,12 @@ namespace WindowsFormsApplication1
                 // DuplicateNameException, which is caught and shown; the using block closes the
                 // reader.
                 DataTable table1 = local_ds.Tables.Add("language");
-                DataColumn column = table1.Columns.Add("offset", typeof(Int32));
-                column = table1.Columns.Add("tag", typeof(string));
-                column = table1.Columns.Add("English", typeof(string));
-                column = table1.Columns.Add("German", typeof(string));
-                column = table1.Columns.Add("French", typeof(string));
-                column = table1.Columns.Add("Italian", typeof(string));
+                table1.Columns.Add("offset", typeof(Int32));
+                table1.Columns.Add("tag", typeof(string));
+                table1.Columns.Add("English", typeof(string));
+                table1.Columns.Add("German", typeof(string));
+                table1.Columns.Add("French", typeof(string));
+                table1.Columns.Add("Italian", typeof(string));
                
                 string current_element = "";
                 int row1_count = -1;
