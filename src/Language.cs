@@ -16,7 +16,6 @@ namespace WindowsFormsApplication1
 
         public string get_description_from_pnum(string pnum)
         {
-            int count = Globals.description_array.GetLength(0);
             // Upper-casing first means "p101" and "P101" both resolve to the tag "D_101".
             string ucp = pnum.ToUpper();
             string[] Pnums;
@@ -98,23 +97,23 @@ namespace WindowsFormsApplication1
             string label_text;
             // Only top-level menu items and their direct drop-down items are translated; other
             // items, such as separators, are passed over at the top level.
-            foreach (ToolStripMenuItem tt in menus.Items.OfType<ToolStripMenuItem>())
+            foreach (ToolStripMenuItem menu_item in menus.Items.OfType<ToolStripMenuItem>())
             {
-                 if (tt.Name != null)
+                 if (menu_item.Name != null)
                 {
                     label_text="";
-                    if (tt.HasDropDownItems)
+                    if (menu_item.HasDropDownItems)
                     {
-                        foreach (ToolStripItem th in tt.DropDownItems)
+                        foreach (ToolStripItem drop_down_item in menu_item.DropDownItems)
                         {
-                            label_text = get_control_laguage_string_from_control_name(th.Name);
+                            label_text = get_control_laguage_string_from_control_name(drop_down_item.Name);
                             // An empty lookup leaves the existing text in place, so untranslated
                             // items keep their designer text.
-                            if(label_text != "") th.Text =label_text;
+                            if(label_text != "") drop_down_item.Text =label_text;
                         }
                     }
-                    label_text = get_control_laguage_string_from_control_name(tt.Name);
-                    if (label_text != "") tt.Text = label_text;
+                    label_text = get_control_laguage_string_from_control_name(menu_item.Name);
+                    if (label_text != "") menu_item.Text = label_text;
                 }
 
             }
