@@ -38,8 +38,8 @@ namespace WindowsFormsApplication1
         public static string Logon_OK_button_text = "OK"; 
         public static string ini_file_version = "1.000";
         /// <summary>
-        /// This is the current access level, starting at 0. Per the overview, it chooses which of
-        /// the parameter_list_logon_ arrays applies.
+        /// This is the current access level, starting at 0. It chooses which of the
+        /// parameter_list_logon_ arrays applies.
         /// </summary>
         public static int logon_level = 0;
         /// <summary>
